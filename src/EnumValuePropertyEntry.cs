@@ -5,7 +5,6 @@
  * ignored.
  */
 using MonoMac.AppKit;
-using MonoMac.ObjCRuntime;
 using MonoMac.Foundation;
 using Xwt.Mac;
 using System.Collections.Generic;
