@@ -48,9 +48,8 @@ namespace MonoTouch.Design.Client.Mac
             this NSLayoutConstraint constraint,
             NSLayoutPriority priority)
         {
-            // The enum is cast to int and then float, so the named priority's numeric value is
-            // what gets applied.
-            return constraint.WithPriority((float)((int)priority));
+            // The named priority's numeric value is what gets applied.
+            return constraint.WithPriority((float)priority);
         }
 
         /// Sets the priority of a NSLayoutConstraint instance before it gets added 
